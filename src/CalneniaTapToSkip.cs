@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads nextScene when a touch or click is released.
+/// </summary>
+public class CalneniaTapToSkip : MonoBehaviour {
+	
+	public string	nextScene;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if( Input.GetMouseButtonUp(0) )
+		{
+			Application.LoadLevel(nextScene);
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class GameCenterStart : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+    /// <summary>
+    /// Authentication callback; success does nothing and failure only logs.
+    /// </summary>
+    void ProcessAuthentication(bool success) {
+        if (success) {
+        }
+        else {
+            Debug.Log("Failed to authenticate");
+        }
+    }
+
+}
