@@ -29,7 +29,7 @@ public class ResultDirector : MonoBehaviour {
 
 	void Start ()
 	{
-		AdfurikunObserver.SendRanking( "com.calnenia.chaba.001", score.ToString() );
+		ScoreBoardPlugin.SendRanking( "com.calnenia.chaba.001", score.ToString() );
 	}
 	
 	// Update is called once per frame
