@@ -14,7 +14,11 @@ public static class Program
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] != "--lang") scene = args[i];
-			else if (i + 1 >= args.Length || !Enum.TryParse(args[++i], out language)) Console.WriteLine("unknown language; English is used");
+			else if (i + 1 >= args.Length || !Enum.TryParse(args[++i], out language))
+			{
+				Console.WriteLine("unknown language; English is used");
+				language = SystemLanguage.English;
+			}
 		}
 		Start(scene, language);
 		string line;
