@@ -30,10 +30,18 @@ public class CalneniaAdManager : MonoBehaviour {
         {
 			if( "Japanese" != Application.systemLanguage.ToString() )
             {
+				#if UNITY_IPHONE
+                iPhoneEnIconAd.SetActive(true);
+				#else
                 AndroidEnIconAd.SetActive(true);
+				#endif
 			}else
 			{
+				#if UNITY_IPHONE
+                iPhoneIconAd.SetActive(true);
+				#else
                 AndroidIconAd.SetActive(true);
+				#endif
             }
         }
 		if(hideFlag)

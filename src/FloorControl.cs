@@ -23,8 +23,6 @@ public class FloorControl : MonoBehaviour {
 
 		if(endFlug && other.gameObject.tag == "Player"){
 			Debug.Log("Floor");
-			GameObject se_inst = Instantiate(se) as GameObject;
-			se_inst.transform.position = other.gameObject.transform.position;
 			// Score is whole units travelled along z from startObj; for example, 12.7 becomes 12.
 			int score = Mathf.FloorToInt(other.gameObject.transform.position.z - startObj.transform.position.z);
 			manager.GameOver(score);
