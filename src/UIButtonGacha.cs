@@ -36,7 +36,7 @@ public class UIButtonGacha : MonoBehaviour {
 		if(price <= PlayerPrefs.GetInt(pointSaveData,0))
 		{
 			PlayerPrefs.SetInt(pointSaveData,PlayerPrefs.GetInt(pointSaveData,0) - price);
-			GameObject	camera	= Instantiate(Resources.Load(gachaName)) as GameObject;
+			Instantiate(Resources.Load(gachaName));
 			// Refreshes the on-screen balance after the deduction.
 			pointLabel.Reset();
 		}
