@@ -13,7 +13,7 @@ public class GameDirector : MonoBehaviour {
 	public UIFilledSprite timeRed;
 	public GameObject finish;
 
-	public UnityEngine.GUIText debugText;
+	public GUIText debugText;
 	public UILabel scoreUI;
 
 
